@@ -29,6 +29,9 @@ namespace SyveZa.ConfigurationServer.Win
                 return;
             }
 
+            log4net.Config.XmlConfigurator.Configure();
+            Application.ThreadException += Application_ThreadException;
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             initDB();

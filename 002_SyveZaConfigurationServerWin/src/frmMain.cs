@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 using SyveZa.ConfigurationServer.Model.ORM.Tables;
 using SyveZa.ConfigurationServer.Model.ORM;
 using SyveZa.ConfigurationServer.Model.ORM.Views;
@@ -80,6 +81,7 @@ namespace SyveZa.ConfigurationServer.Win
         private void init()
         {
             loadTerminals();
+            timerRefresh.Start();
         }
 
         private void loadTerminals()
@@ -135,8 +137,18 @@ namespace SyveZa.ConfigurationServer.Win
             return false;
         }
 
+        /// <summary>
+        /// EF cannot create the SQLite tables, so a database without them is made from
+        /// conf\schema.sql, which also holds the configuration row.
+        /// </summary>
         private void checkIfNeedToInit()
         {
+            using (SyveZaContext context = new SyveZaContext())
+            {
+                if (context.Database.SqlQuery<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = 'SyveZaConfiguration'").Single() > 0)
+                    return;
+                context.Database.ExecuteSqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "schema.sql")));
+            }
         }
 
         private void checkProtectionTime()

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SyveZa.ConfigurationServer.Win.Forms
+{
+    public class frmPatch : Form
+    {
+    }
+}
