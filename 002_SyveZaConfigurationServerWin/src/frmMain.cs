@@ -44,6 +44,10 @@ namespace SyveZa.ConfigurationServer.Win
         }
         private void frmMain_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when ShowInTaskbar recreates the window on the way back
+            // from the tray; the console is logged on by then.
+            if (timerRefresh.Enabled) return;
+
             this.lblVersion.Text = "Version: " + System.Configuration.ConfigurationManager.AppSettings["version"];
 
             // The menu and form texts are localised before the checks and log-on, so any error

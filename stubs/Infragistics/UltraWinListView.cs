@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinListView
         public new UltraListViewItemsCollection Items { get; private set; }
         public UltraListViewItemSettings ItemSettings { get; private set; }
         public Appearance Appearance { get; set; }
-        public UIElementBorderStyle BorderStyle { get; set; }
+        public new UIElementBorderStyle BorderStyle { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public new UltraListViewStyle View { get; set; }
 

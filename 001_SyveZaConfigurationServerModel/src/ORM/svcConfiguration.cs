@@ -14,5 +14,15 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         {
             return context.SyveZaConfigurations.OrderBy(p => p.Id).FirstOrDefault();
         }
+
+        public void Update(SyveZaConfiguration configuration)
+        {
+            SyveZaConfiguration conf = context.SyveZaConfigurations.Where(p => p.Id == configuration.Id).FirstOrDefault();
+            if (conf != null)
+            {
+                UpdateModel<SyveZaConfiguration>(conf, configuration);
+                context.SaveChanges();
+            }
+        }
     }
 }

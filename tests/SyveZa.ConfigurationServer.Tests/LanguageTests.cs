@@ -1,0 +1,36 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace SyveZa.ConfigurationServer.Tests
+{
+    [Trait("Category", "NoDatabase")]
+    public class LanguageTests
+    {
+        [Fact]
+        public void BothLanguageFilesHoldEveryKeyTheScreensUse()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "002_SyveZaConfigurationServerWin")))
+                root = Path.GetDirectoryName(root);
+            Regex used = new Regex("(?:Tag = |getLanguangeString\\(|GetString\\(|addMenuItem\\()\"([^\"]+)\"");
+            string[] keys = Directory.GetFiles(Path.Combine(root, "002_SyveZaConfigurationServerWin", "src"), "*.cs", SearchOption.AllDirectories)
+                .SelectMany(f => used.Matches(File.ReadAllText(f)).Cast<Match>().Select(m => m.Groups[1].Value)).Distinct().ToArray();
+            Assert.Contains("main.grid_1", keys);
+
+            foreach (string culture in new[] { "en-US", "zh-CN" })
+            {
+                using (ResourceReader reader = new ResourceReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "SyveZa." + culture + ".resources")))
+                {
+                    var texts = reader.Cast<DictionaryEntry>().ToDictionary(e => (string)e.Key, e => (string)e.Value);
+                    Assert.Empty(keys.Where(k => !texts.ContainsKey(k)).Select(k => culture + ": " + k));
+                    Assert.Empty(texts.Where(t => t.Value == string.Empty && t.Key != "ucprofileedit.label_5").Select(t => culture + ": " + t.Key));
+                }
+            }
+        }
+    }
+}
