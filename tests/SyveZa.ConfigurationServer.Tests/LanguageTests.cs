@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Resources;
 using System.Text.RegularExpressions;
+using SyveZa.ConfigurationServer.Win.Services;
 using Xunit;
 
 namespace SyveZa.ConfigurationServer.Tests
@@ -17,10 +18,13 @@ namespace SyveZa.ConfigurationServer.Tests
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "002_SyveZaConfigurationServerWin")))
                 root = Path.GetDirectoryName(root);
-            Regex used = new Regex("(?:Tag = |getLanguangeString\\(|GetString\\(|addMenuItem\\()\"([^\"]+)\"");
+            Regex used = new Regex("(?:Tag = |getLanguangeString\\(|GetString\\(|addMenuItem\\(|addLabel\\()\"([^\"]+)\"");
             string[] keys = Directory.GetFiles(Path.Combine(root, "002_SyveZaConfigurationServerWin", "src"), "*.cs", SearchOption.AllDirectories)
-                .SelectMany(f => used.Matches(File.ReadAllText(f)).Cast<Match>().Select(m => m.Groups[1].Value)).Distinct().ToArray();
+                .SelectMany(f => used.Matches(File.ReadAllText(f)).Cast<Match>().Select(m => m.Groups[1].Value))
+                .Concat(RdpItemConfig.Read("").Items.Select(i => i.Text)).Distinct().ToArray();
             Assert.Contains("main.grid_1", keys);
+            Assert.Contains("terminaledit.label_1", keys);
+            Assert.Contains("rdp.resolution", keys);
 
             foreach (string culture in new[] { "en-US", "zh-CN" })
             {

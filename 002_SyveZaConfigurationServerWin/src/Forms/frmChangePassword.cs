@@ -138,6 +138,8 @@ namespace SyveZa.ConfigurationServer.Win.Forms
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(370, 180);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label2);
