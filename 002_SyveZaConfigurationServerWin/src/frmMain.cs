@@ -149,7 +149,7 @@ namespace SyveZa.ConfigurationServer.Win
         {
             using (SyveZaContext context = new SyveZaContext())
             {
-                if (context.Database.SqlQuery<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = 'SyveZaConfiguration'").Single() > 0)
+                if (context.Database.SqlQuery<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = {0} AND name = {1}", "table", "SyveZaConfiguration").Single() > 0)
                     return;
                 context.Database.ExecuteSqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "schema.sql")));
             }
