@@ -302,6 +302,8 @@ namespace SyveZa.ConfigurationServer.Win
         {
             if (Funcs.popConfirm(Funcs.getLanguangeString("message_31")))
             {
+                // Mono otherwise finalizes the shown tray icon after the window is gone and fails.
+                notifyIcon1.Dispose();
                 e.Cancel = false;
             }
             else

@@ -86,5 +86,23 @@ namespace SyveZa.ConfigurationServer.Tests
             Assert.StartsWith("Info:", Answer(save));
             Assert.Equal("secret", new svcConfiguration().getConfiguration().ConsolePassword);
         }
+
+        [Fact]
+        public void ExitAsksFirstDecliningKeepsItInTheTrayAndConfirmingRemovesTheTrayIcon()
+        {
+            bool iconGone = false;
+            Field<NotifyIcon>(main, "notifyIcon1").Disposed += (s, e) => iconGone = true;
+
+            FormClosingEventArgs declined = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Assert.StartsWith("Confirm:", Answer(() => Call(main, "frmMain_FormClosing", null, declined), DialogResult.No));
+            Assert.True(declined.Cancel);
+            Assert.Equal(FormWindowState.Minimized, main.WindowState);
+            Assert.False(iconGone);
+
+            FormClosingEventArgs confirmed = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Answer(() => Call(main, "frmMain_FormClosing", null, confirmed), DialogResult.Yes);
+            Assert.False(confirmed.Cancel);
+            Assert.True(iconGone);
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Resources;
 using System.Text.RegularExpressions;
+using SyveZa.ConfigurationServer.Win.Forms;
 using SyveZa.ConfigurationServer.Win.Services;
 using Xunit;
 
@@ -34,6 +35,24 @@ namespace SyveZa.ConfigurationServer.Tests
                     Assert.Empty(keys.Where(k => !texts.ContainsKey(k)).Select(k => culture + ": " + k));
                     Assert.Empty(texts.Where(t => t.Value == string.Empty && t.Key != "ucprofileedit.label_5").Select(t => culture + ": " + t.Key));
                 }
+            }
+        }
+
+        [Fact]
+        public void SwitchingLanguageRelabelsAnOpenForm()
+        {
+            frmLogon logon = new frmLogon();
+            try
+            {
+                Funcs.setLanguage("zh-CN");
+                TestDb.ReadLanguageFromBuild(TestDb.LanguageInUse().BaseName);
+                Funcs.setLanguageUI(logon);
+                Assert.Equal(new[] { "用户", "密码", "登录", "取消" }, new[] { "label1", "label2", "btnOK", "btnCancel" }.Select(n => logon.Controls[n].Text));
+                Assert.Equal("zh-CN", SyveZa.ConfigurationServer.Win.Properties.Settings.Default.Language);
+            }
+            finally
+            {
+                Funcs.setLanguage("en-US");
             }
         }
     }

@@ -21,14 +21,27 @@ namespace SyveZa.ConfigurationServer.Tests
 
         protected TestDb()
         {
-            // Culture reads beside the exe (Application.StartupPath), which here is the test host's.
-            typeof(Culture).GetField("rm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null,
-                ResourceManager.CreateFileBasedResourceManager("SyveZa.en-US", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"), null));
+            ReadLanguageFromBuild("SyveZa.en-US");
             SyveZaContext.ConnectionString = "Data Source=" + DbPath + ";Password=;";
             using (SyveZaContext context = new SyveZaContext())
             {
                 context.Database.ExecuteSqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "schema.sql")));
             }
+        }
+
+        /// <summary>
+        /// Culture reads beside the exe (Application.StartupPath), which here is the test host's;
+        /// the same language file is read from the build output instead.
+        /// </summary>
+        internal static void ReadLanguageFromBuild(string baseName)
+        {
+            typeof(Culture).GetField("rm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null,
+                ResourceManager.CreateFileBasedResourceManager(baseName, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"), null));
+        }
+
+        internal static ResourceManager LanguageInUse()
+        {
+            return (ResourceManager)typeof(Culture).GetField("rm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
 
         public void Dispose()
