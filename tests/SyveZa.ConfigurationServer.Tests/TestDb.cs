@@ -17,6 +17,8 @@ namespace SyveZa.ConfigurationServer.Tests
     /// </summary>
     public abstract class TestDb : IDisposable
     {
+        private static readonly FieldInfo language = typeof(Culture).GetField("rm", BindingFlags.Static | BindingFlags.NonPublic);
+
         protected readonly string DbPath = Path.Combine(Path.GetTempPath(), "syveza-test-" + Guid.NewGuid().ToString("N") + ".db");
 
         protected TestDb()
@@ -35,13 +37,12 @@ namespace SyveZa.ConfigurationServer.Tests
         /// </summary>
         internal static void ReadLanguageFromBuild(string baseName)
         {
-            typeof(Culture).GetField("rm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null,
-                ResourceManager.CreateFileBasedResourceManager(baseName, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"), null));
+            language.SetValue(null, ResourceManager.CreateFileBasedResourceManager(baseName, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"), null));
         }
 
         internal static ResourceManager LanguageInUse()
         {
-            return (ResourceManager)typeof(Culture).GetField("rm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return (ResourceManager)language.GetValue(null);
         }
 
         public void Dispose()
