@@ -23,13 +23,15 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         /// </summary>
         public List<Terminal> getAllTerminals()
         {
-            SyveZaContext context = new SyveZaContext();
-            var q = from p in context.Terminals
-                    select p;
-            q = q
-                .OrderBy(p => p.TerminalId);
-            return q
-                .ToList();
+            using (SyveZaContext context = new SyveZaContext())
+            {
+                var q = from p in context.Terminals
+                        select p;
+                q = q
+                    .OrderBy(p => p.TerminalId);
+                return q
+                    .ToList();
+            }
         }
 
         /// <summary>
@@ -38,38 +40,39 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         /// </summary>
         public List<VwTerminal> getAllTerminalsForDashboard(string filter)
         {
-            SyveZaContext context = new SyveZaContext();
-
-            var q = context.Terminals.Join(
-                    context.Profiles,
-                    t=>t.ProfileId,
-                    p=>p.ProfileId,
-                    (t,p) => new {t,p}).Where(h=> string.IsNullOrEmpty(filter) || h.t.TerminalId.Contains(filter) || h.t.TerminalName.Contains(filter)).OrderBy(h=> h.t.TerminalId)
-                    .Select(h => new VwTerminal() {
-                        AutoLogon = h.p.AutoLogon,
-                        EffectiveDate = h.t.EffectiveDate,
-                        EnableWifi = h.p.EnableWifi,
-                        ExpirationDate = h.t.ExpirationDate,
-                        Id = h.t.Id,
-                        Ip = h.t.Ip,
-                        IsOnline = h.t.IsOnline,
-                        LastConnectedTime = h.t.LastConnectedTime,
-                        LastHeartBeatTime = h.t.LastHeartBeatTime,
-                        ProfileId = h.t.ProfileId,
-                        RdpLogonPassword = h.p.RdpLogonPassword,
-                        RdpLogonUser = h.p.RdpLogonUser,
-                        Remark = h.t.Remark,
-                        Servers = h.p.Servers,
-                        TerminalGroup = h.t.TerminalGroup,
-                        TerminalId = h.t.TerminalId,
-                        TerminalMac = h.t.TerminalMac,
-                        TerminalModel = h.t.TerminalModel,
-                        TerminalName = h.t.TerminalName,
-                        TerminalVersion = h.t.TerminalVersion,
-                        IsSelected = false
-                    });
+            using (SyveZaContext context = new SyveZaContext())
+            {
+                var q = context.Terminals.Join(
+                        context.Profiles,
+                        t=>t.ProfileId,
+                        p=>p.ProfileId,
+                        (t,p) => new {t,p}).Where(h=> string.IsNullOrEmpty(filter) || h.t.TerminalId.Contains(filter) || h.t.TerminalName.Contains(filter)).OrderBy(h=> h.t.TerminalId)
+                        .Select(h => new VwTerminal() {
+                            AutoLogon = h.p.AutoLogon,
+                            EffectiveDate = h.t.EffectiveDate,
+                            EnableWifi = h.p.EnableWifi,
+                            ExpirationDate = h.t.ExpirationDate,
+                            Id = h.t.Id,
+                            Ip = h.t.Ip,
+                            IsOnline = h.t.IsOnline,
+                            LastConnectedTime = h.t.LastConnectedTime,
+                            LastHeartBeatTime = h.t.LastHeartBeatTime,
+                            ProfileId = h.t.ProfileId,
+                            RdpLogonPassword = h.p.RdpLogonPassword,
+                            RdpLogonUser = h.p.RdpLogonUser,
+                            Remark = h.t.Remark,
+                            Servers = h.p.Servers,
+                            TerminalGroup = h.t.TerminalGroup,
+                            TerminalId = h.t.TerminalId,
+                            TerminalMac = h.t.TerminalMac,
+                            TerminalModel = h.t.TerminalModel,
+                            TerminalName = h.t.TerminalName,
+                            TerminalVersion = h.t.TerminalVersion,
+                            IsSelected = false
+                        });
             
-            return q.ToList();
+                return q.ToList();
+            }
         }
 
         public Terminal getTerminalById(string terminalId)
