@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SyveZa.ConfigurationServer.Model.ORM;
@@ -58,6 +60,27 @@ namespace SyveZa.ConfigurationServer.Tests
             Assert.Equal("1920 x 1080", input<ComboBox>(frm, "resolution").Text);
             Assert.True(input<CheckBox>(frm, "clipboard").Checked);
             frm.Close();
+        }
+
+        [Fact]
+        public void EditReadsTheShippedConfigurationFilesWhenTheyAreReadOnly()
+        {
+            AddTerminal("T001", "Front desk", "p1", null);
+            string files = string.Join(" ", new[] { "version-1.0.conf", "timezone.conf" }.Select(f => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", f)));
+            // Immutable: not even root, who runs the tests, may open them for writing.
+            Process.Start("chattr", "+i " + files).WaitForExit();
+            try
+            {
+                frmTerminalEdit frm = new frmTerminalEdit(new svcTerminal().getTerminalById("T001"), "edit");
+                frm.Show();
+                Assert.NotNull(input<ComboBox>(frm, "resolution"));
+                Assert.NotEmpty(Field<ComboBox>(Field<ucProfileEdit>(frm, "ucProfileEdit1"), "cboTimezone").Items);
+                frm.Close();
+            }
+            finally
+            {
+                Process.Start("chattr", "-i " + files).WaitForExit();
+            }
         }
 
         [Fact]

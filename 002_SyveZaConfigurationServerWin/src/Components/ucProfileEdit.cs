@@ -138,7 +138,7 @@ namespace SyveZa.ConfigurationServer.Win.Components
             string str = string.Empty;
 
             // The whole file is decoded as UTF-8 JSON that maps to Timezone.
-            using (FileStream fs = new FileStream(TIMEZONE_FILE_PATH, FileMode.Open))
+            using (FileStream fs = new FileStream(TIMEZONE_FILE_PATH, FileMode.Open, FileAccess.Read))
             {
                 int fileLength = (int)fs.Length;
                 Byte[] b = new Byte[fileLength];

@@ -93,7 +93,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
             using (var sftp = new SftpClient(remoteIp, remotePort, remoteUser, remotePassword))
             {
                 sftp.Connect();
-                using (var stream = File.Open(localFilePath, FileMode.Open))
+                using (var stream = File.OpenRead(localFilePath))
                 {
                     sftp.UploadFile(stream, remoteFilePath);
                 }
@@ -102,7 +102,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
 
         public void UploadFile(SftpClient client,string localFilePath, string remoteFilePath)
         {
-            using (var stream = File.Open(localFilePath, FileMode.Open))
+            using (var stream = File.OpenRead(localFilePath))
             {
                 client.UploadFile(stream, remoteFilePath);
             }

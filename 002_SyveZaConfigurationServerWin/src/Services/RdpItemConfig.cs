@@ -35,7 +35,7 @@ namespace SyveZa.ConfigurationServer.Win.Services
 
             var fileStorageString = string.Empty;
             var xmlString = CONFIG_FILE_PATH + getConfigFile(version);
-            using (FileStream fs = new FileStream(xmlString, FileMode.Open)) {
+            using (FileStream fs = new FileStream(xmlString, FileMode.Open, FileAccess.Read)) {
                 var length = (int) fs.Length;
                 var bytes = new byte[length];
 
