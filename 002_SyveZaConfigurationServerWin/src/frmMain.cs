@@ -510,7 +510,6 @@ namespace SyveZa.ConfigurationServer.Win
                 if (((bool)this.grdTerminal.Rows[i].Cells["IsSelected"].Value) == true)
                 {
                     ips.Add(this.grdTerminal.Rows[i].Cells["Ip"].Value.ToString());
-                    break;
                 }
             }
             SyveZa.ConfigurationServer.Win.Forms.frmUpload frm = new SyveZa.ConfigurationServer.Win.Forms.frmUpload(ips);

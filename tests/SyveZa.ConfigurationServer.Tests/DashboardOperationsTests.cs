@@ -22,7 +22,7 @@ namespace SyveZa.ConfigurationServer.Tests
         {
             AddTerminal("T001", "Front desk", "p1", DateTime.Now);
             AddTerminal("T002", "Back office", "p2", null);
-            AddTerminal("T003", "Store", "p3", null);
+            AddTerminal("T003", "Store", "p3", null, ip: "127.0.0.3");
             RuntimeContext.shareInstance().Configuration = new svcConfiguration().getConfiguration();
             Call(main, "loadTerminals");
         }
@@ -60,6 +60,27 @@ namespace SyveZa.ConfigurationServer.Tests
                 Assert.Equal(new[] { "T001", "T003" }, context.TerminalCommands.OrderBy(c => c.TerminalId).Select(c => c.TerminalId));
                 Assert.All(context.TerminalCommands, c => Assert.Equal("shutdown", c.CommandType));
             }
+        }
+
+        [Fact]
+        public void UploadOpensTheDialogWithEveryTickedTerminal()
+        {
+            UltraGrid grid = Field<UltraGrid>(main, "grdTerminal");
+            grid.Rows[0].Cells["IsSelected"].Value = true;
+            grid.Rows[2].Cells["IsSelected"].Value = true;
+            string shown = null;
+            Timer timer = new Timer() { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                frmUpload upload = Application.OpenForms.OfType<frmUpload>().FirstOrDefault();
+                if (upload == null) return;
+                timer.Stop();
+                shown = Field<TextBox>(upload, "txtIp").Text;
+                upload.Close();
+            };
+            timer.Start();
+            Call(main, "btnUpload_Click", null, EventArgs.Empty);
+            Assert.Equal("127.0.0.1, 127.0.0.3", shown);
         }
 
         [Fact]

@@ -65,6 +65,13 @@ namespace SyveZa.ConfigurationServer.Tests
             Assert.Equal("Info: The file has been uploaded.", Answer(() => Call(frm, "btnUpload_Click", null, EventArgs.Empty)));
             frm.Close();
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(folder + "/" + Path.GetFileName(file)));
+
+            // Each terminal is sent the file; one that cannot be reached is named and stops no other.
+            File.Delete(folder + "/" + Path.GetFileName(file));
+            frm = uploadForm(new List<string>() { "127.0.0.2", "127.0.0.1" }, file, folder, SshServer.Password);
+            Assert.Equal("Error: Upload failed: Connection refused (127.0.0.2)", Answer(() => Call(frm, "btnUpload_Click", null, EventArgs.Empty)));
+            frm.Close();
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(folder + "/" + Path.GetFileName(file)));
             Directory.Delete(Path.GetDirectoryName(folder), true);
             File.Delete(file);
         }

@@ -51,10 +51,10 @@ namespace SyveZa.ConfigurationServer.Tests
         }
 
         /// <summary>A terminal with its own profile and RDP row; a null profileId leaves it without.</summary>
-        protected static void AddTerminal(string terminalId, string name, string profileId, DateTime? heartBeat, string servers = "srv1,srv2")
+        protected static void AddTerminal(string terminalId, string name, string profileId, DateTime? heartBeat, string servers = "srv1,srv2", string ip = "127.0.0.1")
         {
             new svcTerminal().Add(
-                new Terminal() { TerminalId = terminalId, TerminalName = name, ProfileId = profileId, Ip = "127.0.0.1", IsOnline = heartBeat != null, LastHeartBeatTime = heartBeat, EffectiveDate = DateTime.Today, ExpirationDate = DateTime.Today.AddYears(1) },
+                new Terminal() { TerminalId = terminalId, TerminalName = name, ProfileId = profileId, Ip = ip, IsOnline = heartBeat != null, LastHeartBeatTime = heartBeat, EffectiveDate = DateTime.Today, ExpirationDate = DateTime.Today.AddYears(1) },
                 new Profile() { ProfileId = profileId ?? "orphan-" + terminalId, Servers = servers, AutoLogon = true },
                 new RDPParameter() { ProfileId = profileId ?? "orphan-" + terminalId, Resolution = "1024x768", RdpParametersText = "[]" });
         }

@@ -8,7 +8,7 @@ using SyveZa.ConfigurationServer.Win.Services;
 namespace SyveZa.ConfigurationServer.Win.Forms
 {
     /// <summary>
-    /// Sends a local file to the ticked terminal over SSH/SFTP.
+    /// Sends a local file to each ticked terminal over SSH/SFTP.
     /// </summary>
     public class frmUpload : Form
     {
@@ -46,26 +46,33 @@ namespace SyveZa.ConfigurationServer.Win.Forms
                 return;
             }
 
-            SSHService ssh = null;
-            try
+            List<string> failed = new List<string>();
+            Cursor.Current = Cursors.WaitCursor;
+            foreach (string ip in ips)
             {
-                Cursor.Current = Cursors.WaitCursor;
-                ssh = new SSHService(ips[0], int.Parse(txtPort.Text.Trim()), txtUser.Text.Trim(), txtPassword.Text);
-                string folder = txtRemoteFolder.Text.Trim().TrimEnd('/');
-                ssh.createDirectory(folder);
-                ssh.UploadFile(txtLocalFile.Text, folder + "/" + Path.GetFileName(txtLocalFile.Text));
+                SSHService ssh = null;
+                try
+                {
+                    ssh = new SSHService(ip, int.Parse(txtPort.Text.Trim()), txtUser.Text.Trim(), txtPassword.Text);
+                    string folder = txtRemoteFolder.Text.Trim().TrimEnd('/');
+                    ssh.createDirectory(folder);
+                    ssh.UploadFile(txtLocalFile.Text, folder + "/" + Path.GetFileName(txtLocalFile.Text));
+                }
+                catch (Exception ex)
+                {
+                    Logging.info("Upload to " + ip + " failed: " + ex.Message);
+                    failed.Add(ex.Message + " (" + ip + ")");
+                }
+                finally
+                {
+                    if (ssh != null) ssh.close();
+                }
+            }
+            Cursor.Current = Cursors.Default;
+            if (failed.Count == 0)
                 Funcs.popInfo(Funcs.getLanguangeString("message_69"));
-            }
-            catch (Exception ex)
-            {
-                Logging.info("Upload to " + ips[0] + " failed: " + ex.Message);
-                Funcs.popError(Funcs.getLanguangeString("message_70") + " " + ex.Message);
-            }
-            finally
-            {
-                if (ssh != null) ssh.close();
-                Cursor.Current = Cursors.Default;
-            }
+            else
+                Funcs.popError(Funcs.getLanguangeString("message_70") + " " + string.Join("; ", failed));
         }
 
         #region control
