@@ -77,7 +77,7 @@ namespace SyveZa.ConfigurationServer.Tests
         }
 
         [Fact]
-        public void UploadRefusesNoTerminalNoFileAndAWrongPassword()
+        public void UploadRefusesNoTerminalNoFileAWrongPasswordAndAChangedHostKey()
         {
             string file = Path.GetTempFileName();
             frmUpload frm = uploadForm(new List<string>(), file, "/tmp", SshServer.Password);
@@ -89,6 +89,15 @@ namespace SyveZa.ConfigurationServer.Tests
             frm = uploadForm(new List<string>() { "127.0.0.1" }, file, "/tmp", "wrong");
             Assert.StartsWith("Error: Upload failed: Permission denied", Answer(() => Call(frm, "btnUpload_Click", null, EventArgs.Empty)));
             frm.Close();
+
+            string host = "[127.0.0.1]:" + ssh.Port;
+            File.WriteAllText(SshServer.KnownHosts, host + " ssh-ed25519 AAAAC3NzaC1lZDI1NTE5AAAAIE5vdCB0aGUga2V5IHRoaXMgc2VydmVyIHNlbmRzLg==\n");
+            string folder = "/tmp/syveza-upload-" + Guid.NewGuid().ToString("N");
+            frm = uploadForm(new List<string>() { "127.0.0.1" }, file, folder, SshServer.Password);
+            Assert.Equal("Error: Upload failed: The host key of " + host + " differs from the one in " + SshServer.KnownHosts + ". (127.0.0.1)", Answer(() => Call(frm, "btnUpload_Click", null, EventArgs.Empty)));
+            frm.Close();
+            Assert.False(Directory.Exists(folder));
+            File.Delete(SshServer.KnownHosts);
             File.Delete(file);
         }
     }

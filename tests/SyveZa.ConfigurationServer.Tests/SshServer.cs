@@ -14,6 +14,8 @@ namespace SyveZa.ConfigurationServer.Tests
     {
         public const string User = "syvezaupload";
         public const string Password = "Upload-pw-1";
+        /// <summary>Where SSHService records the host keys it has seen; each run's sshd has a new key.</summary>
+        public static readonly string KnownHosts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "known_hosts");
         public readonly int Port;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "syveza-sshd-" + Guid.NewGuid().ToString("N"));
         private readonly Process sshd;
@@ -26,6 +28,7 @@ namespace SyveZa.ConfigurationServer.Tests
             free.Stop();
 
             Directory.CreateDirectory(dir);
+            File.Delete(KnownHosts);
             run("id " + User + " || useradd -m " + User + "; echo " + User + ":" + Password + " | chpasswd; mkdir -p /run/sshd; ssh-keygen -q -t ed25519 -N '' -f " + dir + "/hostkey");
             File.WriteAllText(Path.Combine(dir, "sshd_config"), string.Join("\n",
                 "Port " + Port, "ListenAddress 127.0.0.1", "HostKey " + dir + "/hostkey", "PidFile " + dir + "/sshd.pid",
@@ -50,6 +53,7 @@ namespace SyveZa.ConfigurationServer.Tests
         {
             sshd.Kill();
             Directory.Delete(dir, true);
+            File.Delete(KnownHosts);
         }
     }
 }

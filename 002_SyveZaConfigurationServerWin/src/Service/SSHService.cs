@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.IO;
+using System.Linq;
 using Renci.SshNet;
+using Renci.SshNet.Common;
 
 
 namespace SyveZa.ConfigurationServer.Win.Service
@@ -14,6 +16,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
         private string remoteIp = null;
         private int remotePort = 22;
         private SshClient openClient = null;
+        private static readonly string knownHostsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "known_hosts");
 
         public SSHService(string _remoteIp, int _remotePort, string user, string password) 
         {
@@ -24,6 +27,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
                 remoteUser = user;
                 remotePassword = password;
                 openClient = new SshClient(remoteIp, remotePort, user, password);
+                openClient.HostKeyReceived += checkHostKey;
                 openClient.Connect();
             }
             catch (Exception e)
@@ -43,6 +47,21 @@ namespace SyveZa.ConfigurationServer.Win.Service
             {
 
             }
+        }
+
+        /// <summary>
+        /// A host's key is trusted on first use and recorded in conf/known_hosts, in OpenSSH's
+        /// format; from then on only the recorded key is trusted for that host and port.
+        /// </summary>
+        private void checkHostKey(object sender, HostKeyEventArgs e)
+        {
+            string host = remotePort == 22 ? remoteIp : "[" + remoteIp + "]:" + remotePort;
+            string entry = host + " " + e.HostKeyName + " " + Convert.ToBase64String(e.HostKey);
+            string[] known = File.Exists(knownHostsFile) ? File.ReadAllLines(knownHostsFile).Where(l => l.StartsWith(host + " ")).ToArray() : new string[0];
+            if (known.Length == 0)
+                File.AppendAllText(knownHostsFile, entry + Environment.NewLine);
+            else if (!known.Any(l => (l + " ").StartsWith(entry + " ")))
+                throw new SshConnectionException("The host key of " + host + " differs from the one in " + knownHostsFile + ".");
         }
 
         private static string quoteShellArg(string value)
@@ -92,6 +111,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
         {
             using (var sftp = new SftpClient(remoteIp, remotePort, remoteUser, remotePassword))
             {
+                sftp.HostKeyReceived += checkHostKey;
                 sftp.Connect();
                 using (var stream = File.OpenRead(localFilePath))
                 {
@@ -111,6 +131,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
         public SftpClient getSFTPClient()
         {
             var sftp = new SftpClient(remoteIp, remotePort, remoteUser, remotePassword);
+            sftp.HostKeyReceived += checkHostKey;
             sftp.Connect();
             return sftp;
         }
