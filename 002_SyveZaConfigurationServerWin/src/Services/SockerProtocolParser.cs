@@ -82,7 +82,12 @@ namespace SyveZa.ConfigurationServer.Win.Services
         {
             if (!dict.ContainsKey("mac")
                 || !dict.ContainsKey("terminalid")
-                || !dict.ContainsKey("ip"))
+                || !dict.ContainsKey("ip")
+                || !dict.ContainsKey("terminalname")
+                || !dict.ContainsKey("terminalversion")
+                || !dict.ContainsKey("model")
+                || !dict.ContainsKey("effectivedate")
+                || !dict.ContainsKey("expirationdate"))
                 {
                     respIllegal();
                     return;
