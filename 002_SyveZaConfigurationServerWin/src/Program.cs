@@ -141,6 +141,7 @@ namespace SyveZa.ConfigurationServer.Win
             catch (Exception e)
             {
                 string info = e.Message;
+                Funcs.popError(info);
             }
         }
 
