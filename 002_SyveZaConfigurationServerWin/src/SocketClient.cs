@@ -16,8 +16,18 @@ namespace SyveZa.ConfigurationServer.Win
 
         public static void ConnectAgent()
         {
+            if (clientSocket != null)
+                clientSocket.Close();
             clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            clientSocket.Connect(new IPEndPoint(IPAddress.Parse(AgentHost), AgentPort));
+            try
+            {
+                clientSocket.Connect(new IPEndPoint(IPAddress.Parse(AgentHost), AgentPort));
+            }
+            catch
+            {
+                clientSocket.Close();
+                throw;
+            }
         }
 
         public static void Close()
