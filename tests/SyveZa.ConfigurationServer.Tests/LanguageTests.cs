@@ -17,10 +17,10 @@ namespace SyveZa.ConfigurationServer.Tests
         public void BothLanguageFilesHoldEveryKeyTheScreensUse()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_SyveZaConfigurationServerWin")))
+            while (!Directory.Exists(Path.Combine(root, "SyveZa.ConfigurationServer.Win")))
                 root = Path.GetDirectoryName(root);
             Regex used = new Regex("(?:Tag = |getLanguangeString\\(|GetString\\(|addMenuItem\\(|addLabel\\()\"([^\"]+)\"");
-            string[] keys = Directory.GetFiles(Path.Combine(root, "002_SyveZaConfigurationServerWin", "src"), "*.cs", SearchOption.AllDirectories)
+            string[] keys = Directory.GetFiles(Path.Combine(root, "SyveZa.ConfigurationServer.Win", "src"), "*.cs", SearchOption.AllDirectories)
                 .SelectMany(f => used.Matches(File.ReadAllText(f)).Cast<Match>().Select(m => m.Groups[1].Value))
                 .Concat(RdpItemConfig.Read("").Items.Select(i => i.Text)).Distinct().ToArray();
             Assert.Contains("main.grid_1", keys);
