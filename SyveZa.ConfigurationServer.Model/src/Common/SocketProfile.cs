@@ -50,8 +50,7 @@ namespace SyveZa.ConfigurationServer.Model.Common
         /// </summary>
         public object Clone()
         {
-            SocketProfile p = this.MemberwiseClone() as SocketProfile;
-            return p;
+            return this.MemberwiseClone();
         }
     }
 

@@ -49,8 +49,7 @@ namespace SyveZa.ConfigurationServer.Model.Common
         /// </summary>
         public object Clone()
         {
-            SocketTerminal p = this.MemberwiseClone() as SocketTerminal;
-            return p;
+            return this.MemberwiseClone();
         }
     }
 }

@@ -20,8 +20,7 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         /// <returns></returns>
         public List<Profile> getAllProfile()
         {
-            List<Profile> profiles = context.Profiles.OrderBy(p => p.ProfileId).ToList<Profile>();
-            return profiles;
+            return context.Profiles.OrderBy(p => p.ProfileId).ToList<Profile>();
         }
 
         /// <summary>
@@ -29,8 +28,7 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         /// </summary>
         public Profile getProfileById(string profileId)
         {
-            Profile templates = context.Profiles.Where(p => p.ProfileId.Equals(profileId)).FirstOrDefault<Profile>();
-            return templates;
+            return context.Profiles.Where(p => p.ProfileId.Equals(profileId)).FirstOrDefault<Profile>();
         }
 
         /// <summary>
@@ -39,8 +37,7 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         /// </summary>
         public RDPParameter getRDPParameterById(string profileId)
         {
-            RDPParameter rdpParameter = context.RDPParameters.Where(p => p.ProfileId.Equals(profileId)).FirstOrDefault<RDPParameter>();
-            return rdpParameter;
+            return context.RDPParameters.Where(p => p.ProfileId.Equals(profileId)).FirstOrDefault<RDPParameter>();
         }
 
         /// <summary>

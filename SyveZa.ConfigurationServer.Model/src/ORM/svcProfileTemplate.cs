@@ -28,10 +28,7 @@ namespace SyveZa.ConfigurationServer.Model.ORM
 
         public ProfileTemplate getTemplateById(string templateId)
         {
-            ProfileTemplate template = context.ProfileTemplates.Where(p => p.TemplateId.Equals(templateId)).FirstOrDefault<ProfileTemplate>();
-            if (template == null)
-                return null;
-            return template;
+            return context.ProfileTemplates.Where(p => p.TemplateId.Equals(templateId)).FirstOrDefault<ProfileTemplate>();
         }
 
         /// <summary>

@@ -79,9 +79,7 @@ namespace SyveZa.ConfigurationServer.Model.ORM
         {
             // Returns the first terminal whose TerminalId matches exactly, or null if there is
             // none.
-            Terminal t = context.Terminals.Where(p => p.TerminalId.Equals(terminalId)).FirstOrDefault();
-            if (t == null) return null;
-            return t;
+            return context.Terminals.Where(p => p.TerminalId.Equals(terminalId)).FirstOrDefault();
         }
 
         public List<Terminal> getTerminals(string terminalGroup, string terminalIdName)
@@ -95,8 +93,7 @@ namespace SyveZa.ConfigurationServer.Model.ORM
                 if (terminalIdName != string.Empty)
                     q = q.Where(p => p.TerminalId.Contains(terminalIdName) || p.TerminalName.Contains(terminalIdName));
 
-            List<Terminal> t = q.ToList<Terminal>();
-            return t;
+            return q.ToList<Terminal>();
         }
 
         /// <summary>
