@@ -1,7 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinListView: a Windows Forms ListView that shows its items
 // as tiles with image and text and raises ItemDoubleClick with the item.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -57,16 +56,11 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewItemsCollection
     {
         private readonly UltraListView owner;
-        private readonly List<UltraListViewItem> items = new List<UltraListViewItem>();
 
         internal UltraListViewItemsCollection(UltraListView owner) { this.owner = owner; }
 
-        public int Count { get { return items.Count; } }
-        public UltraListViewItem this[int index] { get { return items[index]; } }
-
         public void Add(UltraListViewItem item)
         {
-            items.Add(item);
             owner.Show(item);
         }
 
@@ -77,7 +71,6 @@ namespace Infragistics.Win.UltraWinListView
 
         public void Clear()
         {
-            items.Clear();
             owner.ClearShown();
         }
     }

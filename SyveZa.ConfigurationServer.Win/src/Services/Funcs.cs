@@ -101,11 +101,6 @@ namespace SyveZa.ConfigurationServer.Win.Services
                 }
                 if (c is UltraListView)
                 {
-                    var ultraListView = c as UltraListView;
-                    for (var k = 0; k < ultraListView.Items.Count; k++)
-                    {
-                        var item = ultraListView.Items[k];
-                    }
                     continue;
                 }
                 if (c is TabControl)
