@@ -82,7 +82,6 @@ namespace SyveZa.ConfigurationServer.Win
         private static void initCulture()
         {
             Culture.InitialResource(Properties.Settings.Default.Language);
-            var text = Culture.GetString("Label.R00001");
         }
 
 
@@ -140,8 +139,7 @@ namespace SyveZa.ConfigurationServer.Win
             }
             catch (Exception e)
             {
-                string info = e.Message;
-                Funcs.popError(info);
+                Funcs.popError(e.Message);
             }
         }
 

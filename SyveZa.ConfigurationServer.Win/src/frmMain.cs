@@ -244,7 +244,7 @@ namespace SyveZa.ConfigurationServer.Win
             dialog.FileName = "terminals.xls";
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                string localFilePath = dialog.FileName.ToString();
+                string localFilePath = dialog.FileName;
                 // The export writes the grid as displayed, including its current filters and sort
                 // order.
                 ultraGridExcelExporter1.Export(this.grdTerminal, localFilePath);
@@ -432,7 +432,7 @@ namespace SyveZa.ConfigurationServer.Win
             }
             catch (System.Net.WebException ex)
             {
-                System.Console.WriteLine(ex.Message.ToString());
+                System.Console.WriteLine(ex.Message);
             }
         }
 

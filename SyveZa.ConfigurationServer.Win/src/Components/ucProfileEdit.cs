@@ -142,7 +142,7 @@ namespace SyveZa.ConfigurationServer.Win.Components
             {
                 int fileLength = (int)fs.Length;
                 Byte[] b = new Byte[fileLength];
-                int i = fs.Read(b, 0, b.Length);
+                fs.Read(b, 0, b.Length);
                 str = System.Text.Encoding.UTF8.GetString(b);
             }
 

@@ -129,7 +129,7 @@ namespace SyveZa.ConfigurationServer.Win.Components
                     continue;
                 string propName = c.Tag.ToString();
                 // Matched by key. If a key appears twice, the first entry wins.
-                RdpParametersText rdpParamText = (from RdpParametersText p in rdpParamsTexts
+                RdpParametersText rdpParamText = (from p in rdpParamsTexts
                                                   where p.key.Equals(propName)
                                                   select p).FirstOrDefault();
 

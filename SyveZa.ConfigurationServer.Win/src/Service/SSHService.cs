@@ -74,8 +74,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
             string command = "cat /proc/cpuinfo | grep Serial | awk -F\":\" '{print $2}'";
             using (var cmd = openClient.CreateCommand(command))
             {
-                var text = cmd.Execute();
-                return text;
+                return cmd.Execute();
             }
         }
         public string getEth0Mac()
@@ -83,8 +82,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
             string command = "cat /sys/class/net/eth0/address";
             using (var cmd = openClient.CreateCommand(command))
             {
-                var text = cmd.Execute();
-                return text;
+                return cmd.Execute();
             }
         }
         public void createDirectory(string remotePath)
@@ -92,7 +90,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
             string command = "mkdir -p " + quoteShellArg(remotePath);
             using (var cmd = openClient.CreateCommand(command))
             {
-                var text = cmd.Execute();
+                cmd.Execute();
             }
         }
         public void createDirectory(List<string> remotePaths)
@@ -102,7 +100,7 @@ namespace SyveZa.ConfigurationServer.Win.Service
                 string command = "mkdir " + quoteShellArg(remotePaths[wIndex]);
                 using (var cmd = openClient.CreateCommand(command))
                 {
-                    var text = cmd.Execute();
+                    cmd.Execute();
                 }
             }
         }

@@ -29,7 +29,6 @@ namespace SyveZa.ConfigurationServer.Win.Services
             {
                 ret.AppendFormat("{0:X2}", b);
             }
-            ret.ToString();
             return ret.ToString();
         }
 
@@ -53,7 +52,6 @@ namespace SyveZa.ConfigurationServer.Win.Services
             var cs = new CryptoStream(ms, DES.CreateDecryptor(), CryptoStreamMode.Write);
             cs.Write(inputByteArray, 0, inputByteArray.Length);
             cs.FlushFinalBlock();
-            var ret = new StringBuilder();
             return Encoding.UTF8.GetString(ms.ToArray());
         }
 

@@ -34,12 +34,12 @@ namespace SyveZa.ConfigurationServer.Win.Services
 
 
             var fileStorageString = string.Empty;
-            var xmlString = CONFIG_FILE_PATH + getConfigFile(version);
-            using (FileStream fs = new FileStream(xmlString, FileMode.Open, FileAccess.Read)) {
+            var configFilePath = CONFIG_FILE_PATH + getConfigFile(version);
+            using (FileStream fs = new FileStream(configFilePath, FileMode.Open, FileAccess.Read)) {
                 var length = (int) fs.Length;
                 var bytes = new byte[length];
 
-                var br = fs.Read(bytes, 0, bytes.Length);
+                fs.Read(bytes, 0, bytes.Length);
                 fileStorageString = Encoding.UTF8.GetString(bytes);
             }
 

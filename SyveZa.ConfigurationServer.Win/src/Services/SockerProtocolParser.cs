@@ -17,8 +17,8 @@ namespace SyveZa.ConfigurationServer.Win.Services
             {
                 ConnectId = connectId;
 
-                var array = JsonConvert.DeserializeObject<Dictionary<string, string>>(data);
-                DispatchAction(array);
+                var dict = JsonConvert.DeserializeObject<Dictionary<string, string>>(data);
+                DispatchAction(dict);
             }
             catch (Exception ex)
             {
